@@ -39,10 +39,6 @@ public class PressTile : MonoBehaviour
                     GameOver();
                 }
             }
-            else
-            {
-                GameOver();
-            }
 
             if (Input.GetKeyDown(KeyCode.S))
             {
@@ -55,10 +51,6 @@ public class PressTile : MonoBehaviour
                 {
                     GameOver();
                 }
-            }
-            else
-            {
-                GameOver();
             }
 
             if (Input.GetKeyDown(KeyCode.J))
@@ -73,10 +65,6 @@ public class PressTile : MonoBehaviour
                     GameOver();
                 }
             }
-            else
-            {
-                GameOver();
-            }
 
             if (Input.GetKeyDown(KeyCode.K))
             {
@@ -89,10 +77,6 @@ public class PressTile : MonoBehaviour
                 {
                     GameOver();
                 }
-            }
-            else
-            {
-                GameOver();
             }
         }
     }

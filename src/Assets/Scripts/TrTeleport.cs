@@ -17,7 +17,7 @@ public class TrTeleport : MonoBehaviour {
     {
         if(col.gameObject.tag == "Player")
         {
-            SceneManager.LoadScene("Principal");
+            SceneManager.LoadScene("Main");
         }
     }
 }
