@@ -1,5 +1,4 @@
-// Unity's part for this game on the engine stand-in: builds each scene that the scripts load,
-// then plays it, 60 frames a second, from typed lines.
+// Unity's part on the engine stand-in: builds each scene the scripts load and plays it from typed lines.
 using System;
 using System.Linq;
 using System.Reflection;

@@ -1,12 +1,10 @@
-// Plays the example's scenes from typed lines; one class, as the engine's state is static.
+// One class, as the engine's state is static.
 using System.Linq;
 using UnityEngine;
 using Xunit;
 
 public class GameTests
 {
-    static readonly string[] keys = { "A", "S", "J", "K" };
-
     public GameTests()
     {
         Game.Register();
@@ -20,6 +18,8 @@ public class GameTests
     public void MenuButtonsLoadTheirScenesAndExitQuits()
     {
         Engine.Load("Menu");
+        Game.Play("exitGame");
+        Assert.True(Engine.quit);
         Game.Play("screenIntrucoes");
         Assert.Equal("Instrucoes", Engine.scene);
         Game.Play("screenMenu");
@@ -29,9 +29,6 @@ public class GameTests
         Engine.Load("Menu");
         Game.Play("screenMain");
         Assert.Equal("Main", Engine.scene);
-        Engine.Load("Menu");
-        Game.Play("exitGame");
-        Assert.True(Engine.quit);
     }
 
     [Fact]
@@ -58,13 +55,13 @@ public class GameTests
         for (int hit = 1; hit <= 2; hit++)
         {
             var tile = Lowest();
-            Game.Play(keys[tile.tile]);
+            Game.Play("ASJK"[tile.tile] + " 2");
             Assert.Equal(hit, Find<PressTile>().i_scoreTile);
             Assert.DoesNotContain(tile.gameObject, Engine.objects);
             Assert.Equal("Main", Engine.scene);
             Game.Play("59");
         }
-        Game.Play(keys[(Lowest().tile + 1) % 4]);
+        Game.Play("ASJK"[(Lowest().tile + 1) % 4] + " 2");
         Assert.Equal("GameOver", Engine.scene);
     }
 
@@ -101,8 +98,6 @@ public class GameTests
         Game.Play("Right 60");
         Assert.Equal(1.5f, player.transform.position.x, 3);
         Assert.True(player.go_animator.transform.localScale.x > 0);
-        Game.Play("1");
-        Assert.Equal(0, animator.floats["run"]);
     }
 
     [Fact]

@@ -1,5 +1,4 @@
-// A stand-in for the Unity engine, not Unity: only the members that the game's scripts call,
-// plus Engine, the engine's part that lets them run (frames, box triggers, scene loading).
+// A stand-in for the Unity engine, not Unity: the members the scripts call, and Engine, which runs them.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -9,12 +8,12 @@ namespace UnityEngine;
 
 public static class Engine
 {
-    public static Dictionary<string, Action> scenes = new Dictionary<string, Action>();
-    public static List<GameObject> objects = new List<GameObject>();
+    public static Dictionary<string, Action> scenes = new();
+    public static List<GameObject> objects = new();
     public static string scene;
     public static bool quit;
     internal static string next;
-    static HashSet<(BoxCollider2D, BoxCollider2D)> contacts = new HashSet<(BoxCollider2D, BoxCollider2D)>();
+    static HashSet<(BoxCollider2D, BoxCollider2D)> contacts = new();
 
     public static void Load(string name)
     {
@@ -29,6 +28,10 @@ public static class Engine
 
     public static void Frame()
     {
+        foreach (var behaviour in Components<MonoBehaviour>())
+        {
+            Send(behaviour, "FixedUpdate");
+        }
         foreach (var body in Components<Rigidbody2D>())
         {
             body.transform.Translate(body.velocity * Time.deltaTime);
@@ -112,8 +115,8 @@ public class GameObject : Object
 {
     public string tag;
     public int layer;
-    public Transform transform = new Transform();
-    public List<Component> components = new List<Component>();
+    public Transform transform = new();
+    public List<Component> components = new();
 
     public GameObject(string name)
     {
@@ -180,7 +183,7 @@ public enum ForceMode2D { Impulse }
 
 public class Animator : Component
 {
-    public Dictionary<string, float> floats = new Dictionary<string, float>();
+    public Dictionary<string, float> floats = new();
 
     public void SetFloat(string name, float value) => floats[name] = value;
 }
@@ -259,7 +262,7 @@ public static class Time
 
 public static class Random
 {
-    static readonly System.Random random = new System.Random();
+    static readonly System.Random random = new();
 
     public static int Range(int min, int max) => random.Next(min, max);
 }
@@ -278,8 +281,8 @@ public enum KeyCode { A, S, J, K, UpArrow }
 
 public static class Input
 {
-    public static HashSet<KeyCode> keysDown = new HashSet<KeyCode>();
-    public static Dictionary<string, float> axes = new Dictionary<string, float>();
+    public static HashSet<KeyCode> keysDown = new();
+    public static Dictionary<string, float> axes = new();
 
     public static bool GetKeyDown(KeyCode key) => keysDown.Contains(key);
 
@@ -321,6 +324,6 @@ public static class Physics2D
                 return new RaycastHit2D { collider = box };
             }
         }
-        return new RaycastHit2D();
+        return default;
     }
 }

@@ -8,6 +8,7 @@ public class PressTile : MonoBehaviour
     private bool b_pressS;
     private bool b_pressJ;
     private bool b_pressK;
+    private bool b_stepped;
 
     public int i_scoreTile;
 
@@ -20,14 +21,27 @@ public class PressTile : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
+        b_pressA = Input.GetKeyDown(KeyCode.A) || b_pressA && !b_stepped;
+        b_pressS = Input.GetKeyDown(KeyCode.S) || b_pressS && !b_stepped;
+        b_pressJ = Input.GetKeyDown(KeyCode.J) || b_pressJ && !b_stepped;
+        b_pressK = Input.GetKeyDown(KeyCode.K) || b_pressK && !b_stepped;
+        b_stepped = false;
+    }
 
+    void FixedUpdate()
+    {
+        if (b_stepped)
+        {
+            b_pressA = b_pressS = b_pressJ = b_pressK = false;
+        }
+        b_stepped = true;
     }
 
     void OnTriggerStay2D(Collider2D col)
     {
         if (col.gameObject.tag == "Tile")
         {
-            if (Input.GetKeyDown(KeyCode.A))
+            if (b_pressA)
             {
                 if (col.gameObject.GetComponent<Nodes>().tile == 0)
                 {
@@ -40,7 +54,7 @@ public class PressTile : MonoBehaviour
                 }
             }
 
-            if (Input.GetKeyDown(KeyCode.S))
+            if (b_pressS)
             {
                 if (col.gameObject.GetComponent<Nodes>().tile == 1)
                 {
@@ -53,7 +67,7 @@ public class PressTile : MonoBehaviour
                 }
             }
 
-            if (Input.GetKeyDown(KeyCode.J))
+            if (b_pressJ)
             {
                 if (col.gameObject.GetComponent<Nodes>().tile == 2)
                 {
@@ -66,7 +80,7 @@ public class PressTile : MonoBehaviour
                 }
             }
 
-            if (Input.GetKeyDown(KeyCode.K))
+            if (b_pressK)
             {
                 if (col.gameObject.GetComponent<Nodes>().tile == 3)
                 {
