@@ -93,9 +93,9 @@ public class Object
 {
     public string name;
 
-    public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
+    public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
     {
-        var source = (GameObject)original;
+        var source = original as GameObject;
         var clone = new GameObject(source.name) { tag = source.tag, layer = source.layer };
         clone.transform.position = position;
         clone.transform.rotation = rotation;
@@ -105,7 +105,7 @@ public class Object
             copy.gameObject = clone;
             clone.components.Add(copy);
         }
-        return clone;
+        return clone as T;
     }
 
     public static void Destroy(Object obj) => Engine.objects.Remove(obj as GameObject);

@@ -21,7 +21,7 @@ public class PlayerControl : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-        isGrounded = (bool) Physics2D.Linecast(transform.position, endLine.position, 1 << LayerMask.NameToLayer("Ground"));
+        isGrounded = Physics2D.Linecast(transform.position, endLine.position, 1 << LayerMask.NameToLayer("Ground"));
         transform.Translate(Input.GetAxisRaw("Horizontal") * speed * Time.deltaTime,0,0);
         
         anim.SetFloat("run", Mathf.Abs(Input.GetAxisRaw("Horizontal")));

@@ -15,7 +15,7 @@ public class SpawnTiles : MonoBehaviour {
     // Use this for initialization
     void Start () {
         int rNum = Random.Range(0, go_SpawnPos.Length);
-        GameObject gTemp = (GameObject) Instantiate(go_Tile, go_SpawnPos[rNum].position, go_SpawnPos[rNum].rotation);
+        GameObject gTemp = Instantiate(go_Tile, go_SpawnPos[rNum].position, go_SpawnPos[rNum].rotation);
         gTemp.AddComponent<Nodes>();
         gTemp.GetComponent<Nodes>().speedNode = speedTile;
         gTemp.GetComponent<Nodes>().tile = rNum;
@@ -39,7 +39,7 @@ public class SpawnTiles : MonoBehaviour {
     {
         if (go_Trigger.GetComponent<TriggerSpawn>().b_enterTile == true)
         {
-            GameObject go_Spawn = (GameObject) Instantiate(go_Tile, go_SpawnPos[point].position, go_SpawnPos[point].rotation);
+            GameObject go_Spawn = Instantiate(go_Tile, go_SpawnPos[point].position, go_SpawnPos[point].rotation);
             go_Spawn.AddComponent<Nodes>();
             go_Spawn.GetComponent<Nodes>().speedNode = speedTile;
             go_Spawn.GetComponent<Nodes>().tile = point;
