@@ -3,7 +3,7 @@ using UnityEngine;
 public class CameraControl : MonoBehaviour {
 
     public GameObject go_mainCamera;
-    private bool Mx;
+    private bool isMoving;
     private Vector3 v3_newpos;
 
     // Use this for initialization
@@ -20,16 +20,16 @@ public class CameraControl : MonoBehaviour {
         float distancia;
         distancia = Mathf.Abs(this.transform.position.x - go_mainCamera.transform.position.x);
 
-        if (!Mx&& distancia>=2f)
+        if (!isMoving&& distancia>=2f)
         {
-            Mx = true;
+            isMoving = true;
         }
-        if(Mx)
+        if(isMoving)
         {
             v3_newpos.x = Mathf.Lerp(go_mainCamera.transform.position.x, this.transform.position.x, Time.deltaTime);
             if(distancia<0.1)
             {
-                Mx = false;
+                isMoving = false;
             }
         }
         v3_newpos.z = go_mainCamera.transform.position.z;

@@ -10,7 +10,7 @@ public class MachineState : MonoBehaviour {
 
     public float distForAtack = 4.5f;
 
-    private int constVector = 1;
+    private int direction = 1;
 
 
 	// Use this for initialization
@@ -24,7 +24,7 @@ public class MachineState : MonoBehaviour {
         this.time += Time.deltaTime;
         if(this.time >= 3f)
         {
-            this.constVector = (this.constVector == 1) ? -1 : 1;
+            this.direction = (this.direction == 1) ? -1 : 1;
             this.time = 0f;
         }   
 
@@ -33,7 +33,7 @@ public class MachineState : MonoBehaviour {
         switch (this.state)
         {
             case StateIA.Vagando:
-                this.transform.Translate(this.constVector * Vector2.right * Time.deltaTime);
+                this.transform.Translate(this.direction * Vector2.right * Time.deltaTime);
                 if(this.distForPlayer <= this.distForAtack)
                 {
                     this.state = StateIA.Atacando;
